@@ -39,7 +39,7 @@ namespace DepressionWF
         BufferedGraphics drwBufferedGraphicsPanelVolume;
         BufferedGraphicsContext drwBufferedGraphicsContextPanelVolume;
         Graphics drwGraphicsPanelVolume;
-        Image loadingImage = Image.FromFile(@".\Media\loader.gif");
+        Image loadingImage = Image.FromFile(@"./Media/loader.gif");
 
 
         public Form1()
@@ -298,6 +298,7 @@ namespace DepressionWF
                 writer.WriteSamples(addedSamples.ToArray(), 0, addedSamples.Count);
                 writer.Close();
 
+                amps = (double[])amps.Clone();// normalize a copy, so that assessing the same buffer again starts from its samples
                 //normalization
                 double normMax = Math.Max(amps.Max(), Math.Abs(amps.Min()));
                 // Scales the loudest sample to 95% of 32768 (about 31130) so the amplified signal

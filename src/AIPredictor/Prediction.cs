@@ -1,0 +1,7 @@
+namespace AIPredictor
+{
+    public class Prediction
+    {
+        public double Value { get; set; }
+    }
+}
