@@ -35,7 +35,7 @@ namespace FeatExtractor.HLDs
                 FrameLevels[i] = CommonCalculationFuncs.GetRMS(frame, true);
             }
 
-            double maxLevel = FrameLevels.Length > 0 ? FrameLevels.Max() : 0;
+            double maxLevel = FrameLevels.Max();
             SpeechFrames = FrameLevels.Select(o => o >= maxLevel - threshold).ToArray();
 
             int start = -1, last = -1;
