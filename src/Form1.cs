@@ -148,6 +148,7 @@ namespace DepressionWF
 
                 bufferedWaveProvider = new BufferedWaveProvider(new NAudio.Wave.WaveFormat(16000, 16, 1));
                 bufferedWaveProvider.BufferLength = 4000000;
+                bufferedWaveProvider.DiscardOnBufferOverflow = true;
 
                 // Handlers are attached to each new WaveIn, because a new recorder is created
                 // every time recording starts.
@@ -207,7 +208,8 @@ namespace DepressionWF
 
             Color color = Color.Green;
             Rectangle border = new Rectangle(0, (int)(panelVolume.Height * nom), panelVolume.Width, (int)(panelVolume.Height - panelVolume.Height * nom));
-            drwBufferedGraphicsPanelVolume.Graphics.FillRectangle(new SolidBrush(color), border);
+            using (SolidBrush brush = new SolidBrush(color))
+                drwBufferedGraphicsPanelVolume.Graphics.FillRectangle(brush, border);
 
             drwBufferedGraphicsPanelVolume.Render(drwGraphicsPanelVolume);
         }
@@ -216,7 +218,7 @@ namespace DepressionWF
             // Read the bytes we have recorded so far into a byte array
             var outgoing = new byte[bufferedWaveProvider.BufferedBytes];
             // Reads everything buffered since recording started. The provider holds up to
-            // 4,000,000 bytes, which at 16 kHz 16-bit mono is 125 seconds.
+            // 4,000,000 bytes, which at 16 kHz 16-bit mono is 125 seconds; later audio is dropped.
             bufferedWaveProvider.Read(outgoing, 0, bufferedWaveProvider.BufferedBytes);
 
             // There are 2 bytes per sample, so convert to a 16bit array before we play or write the audio
@@ -240,47 +242,66 @@ namespace DepressionWF
 
         private void ProcessWaveFile(string file)
         {
-            WaveFileReader reader = new WaveFileReader(file);
-            // Only mono files are accepted; for any other channel count the controls are
-            // re-enabled and nothing is loaded, without a message to the user.
-            if (reader.WaveFormat.Channels != 1)
+            try
             {
+                using (WaveFileReader reader = new WaveFileReader(file))
+                {
+                    // Only mono files are accepted; for any other channel count the controls are
+                    // re-enabled and nothing is loaded, without a message to the user.
+                    if (reader.WaveFormat.Channels != 1)
+                    {
+                        this.Invoke(new Action(() =>
+                        {
+                            buttonRecord.Enabled = true;
+                            buttonAnalyse.Enabled = true;
+                            buttonLoad.Enabled = true;
+                            comboBoxGender.Enabled = true;
+                            comboBoxLanguage.Enabled = true;
+                        }));
+                        return;
+                    }
+
+                    // SampleCount is used to size the buffer, so the read loop below fills at most that
+                    // many entries.
+                    var buffer = new double[reader.SampleCount];
+
+                    float[] samples;
+                    int i = 0;
+                    while ((samples = reader.ReadNextSampleFrame()) != null)
+                    {
+                        // Only the first channel of each frame is kept; samples from NAudio arrive as
+                        // floats in about -1..1, matching the scale of recorded input.
+                        buffer[i++] = samples[0];
+                    }
+
+                    samplerate = reader.WaveFormat.SampleRate;
+                    wavebuffer = buffer;
+
+                    this.Invoke(new Action(() =>
+                    {
+                        buttonRecord.Enabled = true;
+                        buttonAnalyse.Enabled = true;
+                        buttonLoad.Enabled = true;
+                        comboBoxGender.Enabled = true;
+                        comboBoxLanguage.Enabled = true;
+                    }));
+                    log.Info("audio file loaded: " + file);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error("error in application:\n" + ex.ToString());
                 this.Invoke(new Action(() =>
                 {
+                    richTextBoxResult.AppendText("Error in application. See log file for details.");
+
                     buttonRecord.Enabled = true;
                     buttonAnalyse.Enabled = true;
                     buttonLoad.Enabled = true;
                     comboBoxGender.Enabled = true;
                     comboBoxLanguage.Enabled = true;
                 }));
-                return;
             }
-
-            // SampleCount is used to size the buffer, so the read loop below fills at most that
-            // many entries.
-            var buffer = new double[reader.SampleCount];
-
-            float[] samples;
-            int i = 0;
-            while ((samples = reader.ReadNextSampleFrame()) != null)
-            {
-                // Only the first channel of each frame is kept; samples from NAudio arrive as
-                // floats in about -1..1, matching the scale of recorded input.
-                buffer[i++] = samples[0];
-            }
-
-            samplerate = reader.WaveFormat.SampleRate;
-            wavebuffer = buffer;
-
-            this.Invoke(new Action(() =>
-            {
-                buttonRecord.Enabled = true;
-                buttonAnalyse.Enabled = true;
-                buttonLoad.Enabled = true;
-                comboBoxGender.Enabled = true;
-                comboBoxLanguage.Enabled = true;
-            }));
-            log.Info("audio file loaded: " + file);
         }
 
         private void ProcessWaveFile(double[] amps, int samplerate)
@@ -444,8 +465,9 @@ namespace DepressionWF
         {
 
             // Font size grows one point per 50 pixels of width beyond 1220, so a 1320-wide window
-            // gives 20 points; integer division makes smaller steps round toward zero.
-            richTextBoxTale.Font= new Font(FontFamily.GenericSansSerif,18+(this.Width-1220)/50, FontStyle.Regular);
+            // gives 20 points; integer division makes smaller steps round toward zero, and a
+            // minimized or very narrow window keeps at least 1 point.
+            richTextBoxTale.Font= new Font(FontFamily.GenericSansSerif,Math.Max(1,18+(this.Width-1220)/50), FontStyle.Regular);
 
         }
     }

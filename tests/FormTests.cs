@@ -133,6 +133,9 @@ namespace DepressionWF.Tests
             Load("", false);
             Load(Signal.WriteWav("mono.wav", amps, 22050), true);
             Load(Signal.WriteWav("stereo.wav", amps, 22050, 2));
+            File.WriteAllText("text.wav", "not a wave file");
+            Load("text.wav");
+            Assert.Equal("Error in application. See log file for details.", Get<RichTextBox>("richTextBoxResult").Text);
             Assert.Null(Get<double[]>("wavebuffer"));
 
             Load("mono.wav");
@@ -186,6 +189,7 @@ namespace DepressionWF.Tests
             Assert.Equal("STOP RECORDING", record.Text);
             Assert.False(Get<Button>("buttonLoad").Enabled || Get<ComboBox>("comboBoxLanguage").Enabled);
             Pump(() => Get<BufferedWaveProvider>("bufferedWaveProvider").BufferedBytes >= amps.Length * 2);
+            Call("Recorder_DataAvailable", Get<WaveIn>("recorder"), new WaveInEventArgs(new byte[4000000], 4000000));
             record.PerformClick();
 
             Assert.Equal("START RECORDING", record.Text);
@@ -193,6 +197,7 @@ namespace DepressionWF.Tests
             Assert.Equal(16000, Get<int>("samplerate"));
             Assert.Matches("^(Healthy|Depressed)\nwith \\d+%\n\nBDI: \\d+$", Assess());
             double[] recorded = Get<double[]>("wavebuffer");
+            Assert.Equal(2000000, recorded.Length);
             Assert.InRange(amps.Select((o, i) => Math.Abs(o - recorded[i])).Max(), 0, 0.001);
         }
     }
