@@ -206,9 +206,8 @@ namespace DepressionWF
             // is 82 pixels tall; louder input gives a taller green bar.
             double nom = rms_vol / -120.0;
 
-            Color color = Color.Green;
             Rectangle border = new Rectangle(0, (int)(panelVolume.Height * nom), panelVolume.Width, (int)(panelVolume.Height - panelVolume.Height * nom));
-            using (SolidBrush brush = new SolidBrush(color))
+            using (SolidBrush brush = new SolidBrush(Color.Green))
                 drwBufferedGraphicsPanelVolume.Graphics.FillRectangle(brush, border);
 
             drwBufferedGraphicsPanelVolume.Render(drwGraphicsPanelVolume);
@@ -330,7 +329,7 @@ namespace DepressionWF
                 for (int i = 0; i < amps.Length; i++)
                     amps[i] *= normCoeff;
 
-                writer = new WaveFileWriter("recording.wav", new NAudio.Wave.WaveFormat(16000, 16, 1));
+                writer = new WaveFileWriter(filename, new NAudio.Wave.WaveFormat(16000, 16, 1));
 
                 addedSamples = new List<short>();
                 for (int i = 0; i < amps.Length; i++)
