@@ -120,24 +120,18 @@ namespace DepressionWF
                 }
             }
 
-            string STATUS;
-            double RESULT;
             if (resultP >= 50)
             {
-                STATUS = "Healthy";
-                RESULT = resultP;
-                result[0] = STATUS;
-                result[1] = RESULT.ToString();
+                result[0] = "Healthy";
+                result[1] = resultP.ToString();
                 result[2] = resultBDI.ToString();
             }
             else
             {
-                STATUS = "Depressed";
+                result[0] = "Depressed";
                 // Confidence is the distance from the healthy side, so a score of 26 or more
                 // (percentile 1) reports Depressed 99.
-                RESULT = 100 - resultP;
-                result[0] = STATUS;
-                result[1] = RESULT.ToString();
+                result[1] = (100 - resultP).ToString();
                 result[2] = resultBDI.ToString();
             }
 
